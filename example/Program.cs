@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using FinancialLibrary.Common;
+using FinancialLibrary.Administration;
 using FinancialLibrary.HealthCare;
 using Microsoft.Win32;
 
@@ -13,15 +13,19 @@ class Program
         using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\FASettings\FADBConnection"))
             key.SetValue("ConnectionString", "Server=127.0.0.1;Port=" + port + ";User ID=financial;Password=financial;Database=FINANCIAL");
 
-        Archive archive = new Archive { ArchiveEntityId = 1, ArchiveType = "POLICY", ArchiveFileName = "policy-1.pdf", UserGroup = "ADMIN", UserName = "example", TermId = "T1" };
-        int id = archive.InsertArchive();
-        Console.WriteLine("archived file stored with id " + id);
+        Country country = new Country { CountrySymbol = "JO", CountryISINCode = "400", EnCountryDesc = "Jordan", ArCountryDesc = "الأردن", UserGroup = "ADMIN", UserName = "example", TermId = "T1" };
+        int countryId = country.InsertCountry();
+        Console.WriteLine("country stored with id " + countryId);
 
-        ContactDetails contacts = new ContactDetails { EntityId = id, EntityType = "ARCHIVE", Language = 'E' };
-        Console.WriteLine("contact rows for it: " + contacts.GetContactDetails(1).Rows.Count);
+        country.WhereStatment = " AND COUNTRY_ID = " + countryId;
+        foreach (char language in new[] { 'E', 'A' })
+        {
+            country.Language = language;
+            foreach (DataRow row in country.GetCountry(1).Rows)
+                Console.WriteLine("  " + language + ": " + row["SYMBOL"] + " " + row["DESCRIPTION"]);
+        }
 
-        archive.ArchiveFileName = "policy-1-signed.pdf";
-        archive.UpdateArchive(1);
-        Console.WriteLine("renamed to " + archive.ArchiveFileName);
+        Archive archive = new Archive { ArchiveEntityId = countryId, ArchiveType = "COUNTRY", ArchiveFileName = "jordan.pdf", UserGroup = "ADMIN", UserName = "example", TermId = "T1" };
+        Console.WriteLine("archived file stored with id " + archive.InsertArchive());
     }
 }
