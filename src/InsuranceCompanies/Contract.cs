@@ -231,12 +231,12 @@ namespace FinancialLibrary.InsuranceCompanies
                     /************** begin flag ***************/
                     try
                     {
-                        iContractCode = Convert.ToInt32(parmeter_flg.Value.ToString());
+                        ipc_flag = Convert.ToInt32(parmeter_flg.Value.ToString());
 
                     }
                     catch 
                     {
-                        iContractCode = -1;
+                        ipc_flag = -1;
 
                     }
                     /************** end   flag ***************/
@@ -249,7 +249,7 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 throw ex;
             }
-            return iContractCode;
+            return ipc_flag;
         }
 
         public Boolean UpdateContract( int inDataType)

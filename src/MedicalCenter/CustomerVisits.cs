@@ -861,6 +861,8 @@ namespace FinancialLibrary.MedicalCenter
                     dbCommand.Parameters.Add(new OracleParameter("pc_REMARKS", sDiseasesRemark));
                     dbCommand.Parameters.Add(new OracleParameter("pc_STATUS", sDiseasesStatus));
                     OracleParameter dbParam_iVisitDiseaseCode = new OracleParameter("prm_id", OracleDbType.Int32, ParameterDirection.Output);
+                    dbCommand.Parameters.Add(dbParam_iVisitDiseaseCode);
+                    dbCommand.ExecuteNonQuery();
 
                     try
                     {
