@@ -176,9 +176,9 @@ namespace FinancialLibrary.Tests
             Customer customer = new Customer { CustomerEnglishFirstName = "Lina", CustomerEnglishFamilyName = "Saleh",
                 CustomerVixen = "INSERT INTO CUST_VIXENS (VIXEN_SEQ_NO, CUSTOMER_ID, VIXEN_CODE, NEXT_DATE) VALUES (CUST_VIXENS_SEQ.nextval, CUSTOMERS_SEQ.currval, 2, '2027-01-01')" };
             int id = customer.InsertCustomerDetails();
-            CustomerVisits visit = new CustomerVisits { CustomerNumber = id, MedicalCenterCode = 2 };
-            visit.InsertVisitMedicalCenter();
-            VisitMointoring monitoring = new VisitMointoring { WhereStatment = " AND CUSTOMER_NO = " + id, Language = 'E' };
+            int center = Database.NextId();
+            new CustomerVisits { CustomerNumber = id, MedicalCenterCode = center }.InsertVisitMedicalCenter();
+            VisitMointoring monitoring = new VisitMointoring { WhereStatment = " AND MD_CODE = " + center, Language = 'E' };
             Assert.Equal("Lina Saleh", Rows(monitoring.GetVisitMointoring(1)).Single()["DESCRIPTION"]);
             monitoring.WhereStatment = " AND CUSTOMER_ID = " + id;
             Assert.Equal("2027-01-01", Rows(monitoring.GetVisitVixenMointoring(1)).Single()["NEXT_DATE"]);
