@@ -72,13 +72,24 @@ namespace Oracle.DataAccess.Client
         }
     }
 
-    public class OracleParameterCollection : List<OracleParameter>
+    public class OracleParameterCollection : IEnumerable<OracleParameter>
     {
-        public new OracleParameter Add(OracleParameter parameter)
+        readonly List<OracleParameter> parameters = new List<OracleParameter>();
+
+        public OracleParameter Add(OracleParameter parameter)
         {
-            base.Add(parameter);
+            parameters.Add(parameter);
             return parameter;
         }
+
+        public void Clear() { parameters.Clear(); }
+
+        internal int Count => parameters.Count;
+        internal OracleParameter this[int index] => parameters[index];
+        internal int IndexOf(OracleParameter parameter) => parameters.IndexOf(parameter);
+
+        public IEnumerator<OracleParameter> GetEnumerator() => parameters.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class OracleConnection
@@ -160,7 +171,6 @@ namespace Oracle.DataAccess.Client
 
         string BuildCall(MySqlCommand command, List<OracleParameter> outputs)
         {
-            StringBuilder prefix = new StringBuilder();
             List<string> arguments = new List<string>();
             for (int i = 0; i < Parameters.Count; i++)
             {
@@ -171,17 +181,14 @@ namespace Oracle.DataAccess.Client
                 {
                     command.Parameters.AddWithValue("@p" + i, parameter.BindValue());
                     arguments.Add("@p" + i);
-                    continue;
                 }
-                if (parameter.Direction == ParameterDirection.InputOutput)
+                else
                 {
-                    command.Parameters.AddWithValue("@p" + i, parameter.BindValue());
-                    prefix.Append("SET @o" + i + " = @p" + i + "; ");
+                    arguments.Add("@o" + i);
+                    outputs.Add(parameter);
                 }
-                arguments.Add("@o" + i);
-                outputs.Add(parameter);
             }
-            return prefix + "CALL " + CommandText + "(" + string.Join(", ", arguments) + ")";
+            return "CALL " + CommandText + "(" + string.Join(", ", arguments) + ")";
         }
 
         void ReadOutputs(MySqlConnection connection, List<OracleParameter> outputs)
