@@ -14,7 +14,7 @@ if ! mariadb-admin --socket="$SOCKET" -uroot ping >/dev/null 2>&1; then
   fi
   nohup mariadbd --no-defaults --user=root --datadir="$DATA/data" --socket="$SOCKET" \
     --bind-address=127.0.0.1 --port="$PORT" --pid-file="$DATA/mysqld.pid" --log-error="$DATA/error.log" \
-    --lower-case-table-names=1 --sql-mode=ORACLE --max-connections=2000 --skip-log-bin >/dev/null 2>&1 &
+    --lower-case-table-names=1 --sql-mode=ORACLE --skip-log-bin >/dev/null 2>&1 &
   for i in $(seq 60); do
     mariadb-admin --socket="$SOCKET" -uroot ping >/dev/null 2>&1 && break
     sleep 1

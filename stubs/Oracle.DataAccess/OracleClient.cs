@@ -26,15 +26,14 @@ namespace Oracle.DataAccess.Client
 
     public class OracleParameter
     {
+        // the name is not used: parameters bind by position
         public OracleParameter(string parameterName, object value)
         {
-            ParameterName = parameterName;
             Value = value;
         }
 
         public OracleParameter(string parameterName, OracleDbType type)
         {
-            ParameterName = parameterName;
             OracleDbType = type;
         }
 
@@ -50,8 +49,7 @@ namespace Oracle.DataAccess.Client
             Value = value;
         }
 
-        public string ParameterName { get; set; }
-        public OracleDbType OracleDbType { get; set; } = OracleDbType.Varchar2;
+        internal OracleDbType OracleDbType { get; } = OracleDbType.Varchar2;
         public ParameterDirection Direction { get; set; } = ParameterDirection.Input;
         public object Value { get; set; }
         public int Size { get; set; }
