@@ -39,6 +39,16 @@ namespace FinancialLibrary.Tests
         }
 
         [Fact]
+        public void FailingDetailsStatementLeavesNoTransaction()
+        {
+            string desc = "Broken " + Database.NextId();
+            Invoices trxn = new Invoices { TrxnType = "J", EnglishTransactionDesc = desc, WhereStatment = " AND ENG_DESC = '" + desc + "'",
+                FinTrxnsDetails = "INSERT INTO FIN_TRXNS_DETAILS (DETAIL_NO, TRXN_NO, DEBBIT) VALUES (FIN_TRXNS_DETAILS_SEQ.nextval, FIN_TRXNS_MAIN_SEQ.currval, 100)" };
+            Assert.Throws<Oracle.DataAccess.Client.OracleException>(() => trxn.InsertFinancialTrxnsMain());
+            Assert.Empty(Rows(trxn.GetFinTrxnsMain(1)));
+        }
+
+        [Fact]
         public void BankMovementIsStored()
         {
             Invoices trend = new Invoices { DepartmentId = 2, BankBranchCode = 3, TrendsType = "CH", CurCode = "JOD", BankCheckDate = "2026-05-01", BankCheckValue = "250" };

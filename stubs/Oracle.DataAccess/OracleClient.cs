@@ -5,6 +5,8 @@
 // - A stored-procedure command becomes CALL name(...); RefCursor parameters are left out of the call,
 //   and the procedure's result sets stand for them, in order (Table, Table1, ... for a DataSet).
 //   OUT values come back through session variables into the parameters' Value.
+// - Each command runs in one transaction: committed once it and its OUT values are read, rolled back
+//   (when the transaction is disposed uncommitted) if it fails, so a failed call leaves nothing stored.
 // - A text command runs as written; its :name binds are taken in the order they appear.
 // - Open() checks the server once; each command then takes a pooled connection of its own and gives
 //   it back, so connections that the library never closes hold no server connection.
@@ -150,15 +152,20 @@ namespace Oracle.DataAccess.Client
                 using (MySqlConnection connection = Connection.CreateServerConnection())
                 {
                     connection.Open();
-                    using (MySqlCommand command = connection.CreateCommand())
+                    using (MySqlTransaction transaction = connection.BeginTransaction())
                     {
-                        command.CommandText = CommandType == CommandType.StoredProcedure
-                            ? BuildCall(command, outputs) : BindText(command);
-                        using (MySqlDataReader reader = command.ExecuteReader())
-                            readResults(reader);
+                        using (MySqlCommand command = connection.CreateCommand())
+                        {
+                            command.Transaction = transaction;
+                            command.CommandText = CommandType == CommandType.StoredProcedure
+                                ? BuildCall(command, outputs) : BindText(command);
+                            using (MySqlDataReader reader = command.ExecuteReader())
+                                readResults(reader);
+                        }
+                        if (outputs.Count > 0)
+                            ReadOutputs(transaction, outputs);
+                        transaction.Commit();
                     }
-                    if (outputs.Count > 0)
-                        ReadOutputs(connection, outputs);
                 }
             }
             catch (MySqlException ex)
@@ -189,12 +196,12 @@ namespace Oracle.DataAccess.Client
             return "CALL " + CommandText + "(" + string.Join(", ", arguments) + ")";
         }
 
-        void ReadOutputs(MySqlConnection connection, List<OracleParameter> outputs)
+        void ReadOutputs(MySqlTransaction transaction, List<OracleParameter> outputs)
         {
             List<string> names = new List<string>();
             foreach (OracleParameter parameter in outputs)
                 names.Add("@o" + Parameters.IndexOf(parameter));
-            using (MySqlCommand command = new MySqlCommand("SELECT " + string.Join(", ", names), connection))
+            using (MySqlCommand command = new MySqlCommand("SELECT " + string.Join(", ", names), transaction.Connection, transaction))
             using (MySqlDataReader reader = command.ExecuteReader())
             {
                 reader.Read();
