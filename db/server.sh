@@ -1,7 +1,8 @@
 #!/bin/bash
 # Starts the stand-in for the Oracle server: MariaDB from Debian's packages, in sql_mode=ORACLE,
 # on 127.0.0.1 (port $FINANCIAL_DB_PORT, default 3307) with its data in .db/ of the checkout.
-# Then it makes database FINANCIAL anew and loads stubs/*.sql (Oracle built-ins) and db/*.sql in order.
+# Then it makes database FINANCIAL anew, with a binary collation so text compares case-sensitively as on
+# Oracle, and loads stubs/*.sql (Oracle built-ins) and db/*.sql in order.
 set -e
 cd "$(dirname "$0")/.."
 DATA="$PWD/.db"
@@ -21,7 +22,7 @@ if ! mariadb-admin --socket="$SOCKET" -uroot ping >/dev/null 2>&1; then
   done
 fi
 SQL="mariadb --socket=$SOCKET -uroot"
-$SQL -e "DROP DATABASE IF EXISTS FINANCIAL; CREATE DATABASE FINANCIAL CHARACTER SET utf8mb4;
+$SQL -e "DROP DATABASE IF EXISTS FINANCIAL; CREATE DATABASE FINANCIAL CHARACTER SET utf8mb4 COLLATE utf8mb4_bin;
   CREATE USER IF NOT EXISTS 'financial'@'127.0.0.1' IDENTIFIED BY 'financial';
   GRANT ALL ON *.* TO 'financial'@'127.0.0.1';"
 for f in stubs/*.sql db/*.sql; do

@@ -21,6 +21,10 @@ namespace FinancialLibrary.Tests
             Assert.True(currency.UpdateCurrency(1));
             Assert.Equal(1.42, Convert.ToDouble(Rows(currency.GetCurrenciesRates(1)).Single()["SELL_RATE"]));
             Assert.Equal(1.42, Convert.ToDouble(Rows(currency.GetChCurrenciesRates(1)).Single()["SELL_RATE"]));
+
+            Invoices missing = new Invoices { CurrencyId = -1, CurCode = "XXX", WhereStatment = " AND CUR_ID = -1" };
+            missing.UpdateCurrency(1);
+            Assert.Empty(Rows(missing.GetChCurrenciesRates(1)));
         }
 
         [Fact]

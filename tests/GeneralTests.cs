@@ -79,7 +79,7 @@ namespace FinancialLibrary.Tests
             DataSet data = new Forms { UserId = user, UserPassword = "pw", Language = 'E' }.GetUserData();
             Assert.Equal("Sami", data.Tables["tblUserData"].Rows[0]["DESCRIPTION"]);
             Assert.Equal("Visits", data.Tables["tblPrivileges"].Rows[0]["DESCRIPTION"]);
-            DataSet wrong = new Forms { UserId = user, UserPassword = "bad", Language = 'E' }.GetUserData();
+            DataSet wrong = new Forms { UserId = user, UserPassword = "PW", Language = 'E' }.GetUserData();
             Assert.Empty(wrong.Tables["tblUserData"].Rows);
         }
 

@@ -77,7 +77,7 @@ namespace FinancialLibrary.Tests
             CustomerVisits visit = OpenVisit();
             CustomerVisits other = OpenVisit();
             string f = "'" + visit.FormNo + "'";
-            visit.InsertMedicines = "INSERT INTO CHV_MEDICINES (MEDI_SEQ_NO, FORM_VISIT_CODE, MEDICINE_CODE) VALUES (CHV_MEDICINES_SEQ.nextval, " + f + ", 1), (CHV_MEDICINES_SEQ.nextval, " + f + ", 2)";
+            visit.InsertMedicines = "INSERT INTO CHV_MEDICINES (MEDI_SEQ_NO, FORM_VISIT_CODE, MEDICINE_CODE, DOSE) VALUES (CHV_MEDICINES_SEQ.nextval, " + f + ", 1, '2x1'), (CHV_MEDICINES_SEQ.nextval, " + f + ", 2, '1x3')";
             visit.InsertRadiology = "INSERT INTO CHV_RADIOLOGY (RADIOLOGY_SEQ_NO, FORM_VISIT_CODE, RADIOLOGY_CODE) VALUES (CHV_RADIOLOGY_SEQ.nextval, " + f + ", 3)";
             visit.InsertLabTest = "INSERT INTO CHV_LAB_TESTS (LAB_SEQ_NO, FORM_VISIT_CODE, LAB_TEST_CODE) VALUES (CHV_LAB_TESTS_SEQ.nextval, " + f + ", 4)";
             visit.InsertDelivery = "INSERT INTO CHV_DELIVERY (DELIVERY_SEQ_NO, FORM_VISIT_CODE, DELIVERY_TYPE) VALUES (CHV_DELIVERY_SEQ.nextval, " + f + ", 'N')";
@@ -86,7 +86,7 @@ namespace FinancialLibrary.Tests
             Assert.Equal(1, visit.InsertVisitLabTest());
             Assert.Equal(1, visit.InsertVisitDelivery());
             DataRow[] medicines = Rows(visit.GetVisitMedicien(1));
-            Assert.Equal(2, medicines.Length);
+            Assert.Equal(new[] { "2x1", "1x3" }, medicines.Select(r => (string)r["DOSE"]));
             Assert.Single(Rows(visit.GetVisitRadiology(1)));
             Assert.Single(Rows(visit.GetVisitLabTest(1)));
             Assert.Equal("N", Rows(visit.GetVisitDelivery(1)).Single()["DELIVERY_TYPE"]);
@@ -142,7 +142,7 @@ namespace FinancialLibrary.Tests
             visit.OperationCode = 5;
             int operation = visit.InsertVisitOperation();
             int room = visit.InsertVisitRoom();
-            visit.InsertRadiology = "INSERT INTO CHV_RADIOLOGY (RADIOLOGY_SEQ_NO, FORM_VISIT_CODE) VALUES (CHV_RADIOLOGY_SEQ.nextval, " + f + ")";
+            visit.InsertRadiology = "INSERT INTO CHV_RADIOLOGY (RADIOLOGY_SEQ_NO, FORM_VISIT_CODE, CONFIRME) VALUES (CHV_RADIOLOGY_SEQ.nextval, " + f + ", '')";
             visit.InsertLabTest = "INSERT INTO CHV_LAB_TESTS (LAB_SEQ_NO, FORM_VISIT_CODE) VALUES (CHV_LAB_TESTS_SEQ.nextval, " + f + ")";
             visit.InsertMedicines = "INSERT INTO CHV_MEDICINES (MEDI_SEQ_NO, FORM_VISIT_CODE) VALUES (CHV_MEDICINES_SEQ.nextval, " + f + ")";
             visit.InsertVisitRadiology();

@@ -26,10 +26,11 @@ namespace FinancialLibrary.Tests
             Assert.Equal(0, new ServicesLib { SUser = user + "x" }.CheckUser());
             Assert.Equal("Rami", Rows(new ServicesLib { SUser = user, Password = "pw" }.GetUsers()).Single()["SU_NAME"]);
             Assert.Empty(Rows(new ServicesLib { SUser = user, Password = "bad" }.GetUsers()));
+            Assert.Empty(Rows(new ServicesLib { SUser = user, Password = "PW" }.GetUsers()));
 
             string inactive = NewUser("s");
             Assert.Empty(Rows(new ServicesLib { SUser = inactive, Password = "pw" }.GetUsers()));
-            new ServicesLib { SUser = user, Password = "bad" }.UpdateUserLastLogin();
+            new ServicesLib { SUser = user, Password = "PW" }.UpdateUserLastLogin();
             new ServicesLib { SUser = inactive, Password = "pw" }.UpdateUserLastLogin();
             Assert.Equal(DBNull.Value, Database.Exec("SELECT SU_LAST_LOGON_DATE FROM FA_SYSTEM_USERS WHERE SU_USER = @0", user));
             Assert.Equal(DBNull.Value, Database.Exec("SELECT SU_LAST_LOGON_DATE FROM FA_SYSTEM_USERS WHERE SU_USER = @0", inactive));
