@@ -15,6 +15,10 @@ namespace FinancialLibrary.Tests
         public void CipherEncodingsRoundTrip()
         {
             Assert.Equal("Server=127.0.0.1;Port=3307", Cipher.decryptString(Cipher.encryptString("Server=127.0.0.1;Port=3307")));
+            Assert.Equal("ab", Cipher.decryptString("76C23DC43B"));
+            string longText = "Server=127.0.0.1;Port=3307;User ID=financial;Password=financial;Database=FINANCIAL;Connection Timeout=30;Pooling=true;SslMode=None";
+            Assert.Equal(longText, Cipher.decryptString(Cipher.encryptString(longText)));
+            Assert.Equal(@"D:\سجلات", Cipher.decryptString(Cipher.encryptString(@"D:\سجلات")));
             Assert.NotEqual("secret", Cipher.CipherEncrypt("secret"));
             Assert.Equal("secret", Cipher.CipherDecrypt(Cipher.CipherEncrypt("secret")));
         }

@@ -48,11 +48,19 @@ namespace FinancialLibrary.General
             string strResult = "";
             string strtemp = strString;
             longitem = strtemp.Length;
-            strResult = (120 - longitem).ToString("X");
+            // two hex digits; past 120 characters they wrap, so decryptString reads to the end instead
+            strResult = ((120 - longitem) & 0xFF).ToString("X2");
             for (int i = 0; i < longitem; i++)
             {
                 lng = Convert.ToInt32(Math.Abs(2 * (strtemp[i])));
-                strResult += lng.ToString("X");
+                if (lng > 255)
+                {
+                    // above code 127 twice the code needs more than two hex digits:
+                    // FF, which no even 2 * code gives, then the code in four
+                    strResult += "FF" + ((int)strtemp[i]).ToString("X4");
+                    continue;
+                }
+                strResult += lng.ToString("X2");
                 lng = Convert.ToInt32(255 - lng);
                 string str = lng.ToString("X");
                 if (str.Length == 1)
@@ -65,15 +73,20 @@ namespace FinancialLibrary.General
         }
         public static string decryptString(string strString)
         {
-            int lng, longitem, charcode;
+            int lng, charcode;
             string strResult = "", strtemp;
             string strtemp1 = strString;
-            strtemp = strtemp1[0].ToString() + strtemp1[1].ToString();
-            longitem = 120 - int.Parse(strtemp, System.Globalization.NumberStyles.HexNumber);
-            for (lng = 0; lng < longitem; lng++)
+            for (lng = 2; lng < strtemp1.Length; lng += 4)
             {
-                strtemp = strtemp1[(lng * 4) + 2].ToString() + strtemp1[(lng * 4) + 3].ToString();
+                strtemp = strtemp1[lng].ToString() + strtemp1[lng + 1].ToString();
                 charcode = int.Parse(strtemp, System.Globalization.NumberStyles.HexNumber);
+                if (charcode == 255)
+                {
+                    // FF: the character's code follows in four hex digits
+                    strResult += (Convert.ToChar(int.Parse(strtemp1.Substring(lng + 2, 4), System.Globalization.NumberStyles.HexNumber))).ToString();
+                    lng += 2;
+                    continue;
+                }
                 strResult += (Convert.ToChar(charcode / 2)).ToString();
             }
             return strResult;
