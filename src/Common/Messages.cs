@@ -39,7 +39,6 @@ namespace FinancialLibrary.Common
             DataTable dtbDataTable = new DataTable();
             ConnectionOracle conOracle = new ConnectionOracle();
             cnnOracleConnection = new OracleConnection();
-            conOracle.ConnectToDB( ref cnnOracleConnection );
             try
             {
                 if (conOracle.ConnectToDB(ref cnnOracleConnection) == true)
