@@ -66,6 +66,7 @@ namespace FinancialLibrary.Tests
             policy.GrantPolicyCode = code;
             policy.GrantMedicalCenterCode = 11;
             int grant = policy.InsertPolicyGranting();
+            Assert.True(grant > 0);
             policy.GrantMedicalCenterCode = 12;
             Assert.True(policy.UpdatePolicyNetwork(1));
             policy.WhereStatment = " AND POLICY_CODE = " + code;

@@ -298,6 +298,7 @@ int iGrantPolicyCode;
                     cmmd.Parameters.Add(new OracleParameter("pc_term_id", TermId));
 
                     OracleParameter outPara = new OracleParameter("prm_id", OracleDbType.Varchar2, ParameterDirection.Output);
+                    outPara.Size = 2000;
                     cmmd.Parameters.Add(outPara);
 
                     cmmd.ExecuteNonQuery();
@@ -535,6 +536,7 @@ int iGrantPolicyCode;
 
 
                     OracleParameter outPara = new OracleParameter("prm_id", OracleDbType.Varchar2, ParameterDirection.Output);
+                    outPara.Size = 2000;
                     cmmd.Parameters.Add(outPara);
 
                     cmmd.ExecuteNonQuery();

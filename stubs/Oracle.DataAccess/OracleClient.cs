@@ -4,7 +4,8 @@
 // - Parameters bind by position, as ODP.NET does when BindByName is not set.
 // - A stored-procedure command becomes CALL name(...); RefCursor parameters are left out of the call,
 //   and the procedure's result sets stand for them, in order (Table, Table1, ... for a DataSet).
-//   OUT values come back through session variables into the parameters' Value.
+//   OUT values come back through session variables into the parameters' Value; a text OUT value longer
+//   than the parameter's Size fails the call, as the server's bind buffer holds no more.
 // - Each command runs in one transaction: committed once it and its OUT values are read, rolled back
 //   (when the transaction is disposed uncommitted) if it fails, so a failed call leaves nothing stored.
 // - A text command runs as written; its :name binds are taken in the order they appear.
@@ -68,6 +69,8 @@ namespace Oracle.DataAccess.Client
             if (value is byte[] bytes) value = Encoding.UTF8.GetString(bytes);
             if (value == null || value is DBNull) Value = DBNull.Value;
             else if (OracleDbType == OracleDbType.Int32) Value = Convert.ToInt32(value);
+            else if (value.ToString().Length > Size)
+                throw new OracleException("ORA-06502: PL/SQL: numeric or value error: character string buffer too small", null);
             else Value = value.ToString();
         }
     }
