@@ -2,7 +2,7 @@
 # Starts the stand-in for the Oracle server: MariaDB from Debian's packages, in sql_mode=ORACLE,
 # on 127.0.0.1 (port $FINANCIAL_DB_PORT, default 3307) with its data in .db/ of the checkout.
 # Then it makes database FINANCIAL anew, with a binary collation so text compares case-sensitively as on
-# Oracle, and loads stubs/*.sql (Oracle built-ins) and db/*.sql in order.
+# Oracle, and loads db/*.sql in order.
 set -e
 cd "$(dirname "$0")/.."
 DATA="$PWD/.db"
@@ -25,7 +25,7 @@ SQL="mariadb --socket=$SOCKET -uroot"
 $SQL -e "DROP DATABASE IF EXISTS FINANCIAL; CREATE DATABASE FINANCIAL CHARACTER SET utf8mb4 COLLATE utf8mb4_bin;
   CREATE USER IF NOT EXISTS 'financial'@'127.0.0.1' IDENTIFIED BY 'financial';
   GRANT ALL ON *.* TO 'financial'@'127.0.0.1';"
-for f in stubs/*.sql db/*.sql; do
+for f in db/*.sql; do
   $SQL FINANCIAL < "$f" || { echo "loading $f failed" >&2; exit 1; }
 done
 echo "database FINANCIAL ready on 127.0.0.1:$PORT"

@@ -75,11 +75,11 @@ namespace FinancialLibrary.Tests
         }
 
         [Fact]
-        public void ImageRowIsStored()
+        public void ImageBytesAreStored()
         {
-            object before = Database.Exec("SELECT COUNT(*) FROM IMAGE");
-            new Customer().insertimg(new byte[] { 1, 2, 3 });
-            Assert.Equal(Convert.ToInt64(before) + 1, Convert.ToInt64(Database.Exec("SELECT COUNT(*) FROM IMAGE")));
+            byte[] image = Guid.NewGuid().ToByteArray();
+            new Customer().insertimg(image);
+            Assert.Equal(1L, Convert.ToInt64(Database.Exec("SELECT COUNT(*) FROM IMAGE WHERE IMG = @0", image)));
         }
     }
 }

@@ -86,8 +86,9 @@ namespace FinancialLibrary.InsuranceCompanies
                 {
                 if (cls.ConnectToDB(ref mysqlCon))
                     {
-                    string selectCmd = "insert into IMAGE values(UTL_RAW.CAST_TO_RAW ('" + insertimage + "'))";
+                    string selectCmd = "insert into IMAGE values(:insertimage)";
                     OracleCommand mysqlCmd = new OracleCommand(selectCmd, mysqlCon);
+                    mysqlCmd.Parameters.Add(new OracleParameter("insertimage", insertimage));
                     mysqlCmd.ExecuteNonQuery();
                     }
                 }
