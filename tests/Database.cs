@@ -15,12 +15,17 @@ namespace FinancialLibrary.Tests
 
         static Database()
         {
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\FASettings\FADBConnection"))
-                key.SetValue("ConnectionString", ConnectionString);
+            SetConnectionString(ConnectionString);
             Exec("CREATE SEQUENCE IF NOT EXISTS TEST_IDS_SEQ START WITH 100000");
         }
 
         public static void Init() { }
+
+        public static void SetConnectionString(string connectionString)
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\FASettings\FADBConnection"))
+                key.SetValue("ConnectionString", connectionString);
+        }
 
         public static void SetConfig(string name, string value)
         {

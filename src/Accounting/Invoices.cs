@@ -645,7 +645,7 @@ namespace FinancialLibrary.Accounting
 
         public int InsertInvoices()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -704,10 +704,16 @@ namespace FinancialLibrary.Accounting
                         iInvoiceNo = -1;
                     }
                 }
+                else
+                    iInvoiceNo = -1;
             }
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
             }
 
             return iInvoiceNo;
@@ -1251,7 +1257,7 @@ namespace FinancialLibrary.Accounting
 
         public int InsertCurrency()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -1288,10 +1294,16 @@ namespace FinancialLibrary.Accounting
                         iCurrencyId = -1;
                     }
                 }
+                else
+                    iCurrencyId = -1;
             }
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
             }
 
             return iCurrencyId;
@@ -1299,7 +1311,7 @@ namespace FinancialLibrary.Accounting
 
         public bool UpdateCurrency(int inDataType)
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -1331,13 +1343,17 @@ namespace FinancialLibrary.Accounting
             {
                 throw e;
             }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
+            }
 
-            return true;
+            return false;
         }
 
         public int InsertBranch()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
 
             // insert into BUDGET_UNITS table
@@ -1373,10 +1389,16 @@ namespace FinancialLibrary.Accounting
                         iBranchId = -1;
                     }
                 }
+                else
+                    iBranchId = -1;
             }
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
             }
 
             
@@ -1386,7 +1408,7 @@ namespace FinancialLibrary.Accounting
 
         public bool UpdateBranch(int inDataType)
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -1413,13 +1435,17 @@ namespace FinancialLibrary.Accounting
             {
                 throw e;
             }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
+            }
 
-            return true;
+            return false;
         }
 
         public int DeleteBranch()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -1452,10 +1478,16 @@ namespace FinancialLibrary.Accounting
                         ick_deleted = -1;
                     }
                 }
+                else
+                    ick_deleted = -1;
             }
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
             }
 
             return ick_deleted;
@@ -1463,7 +1495,7 @@ namespace FinancialLibrary.Accounting
 
         public int InsertBankAccount()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -1502,10 +1534,16 @@ namespace FinancialLibrary.Accounting
                         iBankAccount = -1;
                     }
                 }
+                else
+                    iBankAccount = -1;
             }
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
             }
 
             return iBankAccount;
@@ -1513,7 +1551,7 @@ namespace FinancialLibrary.Accounting
 
         public int InsertDepartment()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -1547,10 +1585,16 @@ namespace FinancialLibrary.Accounting
                         iDepartmentId = -1;
                     }
                 }
+                else
+                    iDepartmentId = -1;
             }
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
             }
 
             return iDepartmentId;
@@ -1558,7 +1602,7 @@ namespace FinancialLibrary.Accounting
 
         public bool DeleteDepartment()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -1584,12 +1628,16 @@ namespace FinancialLibrary.Accounting
             {
                 throw e;
             }
-            return true;
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
+            }
+            return false;
         }
 
         public bool UpdateDepartment(int inDataType)
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -1618,12 +1666,16 @@ namespace FinancialLibrary.Accounting
             {
                 throw e;
             }
-            return true;
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
+            }
+            return false;
         }
 
         public string InsertChartOfAccount()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -1663,10 +1715,16 @@ namespace FinancialLibrary.Accounting
                         sChartofAccount = "-1";
                     }
                 }
+                else
+                    sChartofAccount = "-1";
             }
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
             }
 
             return sChartofAccount;
@@ -1721,7 +1779,7 @@ namespace FinancialLibrary.Accounting
 
         public int InsertBank()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -1754,10 +1812,16 @@ namespace FinancialLibrary.Accounting
                         iBankCode = -1;
                     }
                 }
+                else
+                    iBankCode = -1;
             }
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
             }
 
             return iBankCode;
@@ -1813,7 +1877,7 @@ namespace FinancialLibrary.Accounting
 
         public bool UpdateBank(int inDataType)
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -1839,13 +1903,17 @@ namespace FinancialLibrary.Accounting
             {
                 throw e;
             }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
+            }
 
-            return true;
+            return false;
         }
 
         public int DeleteBank()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -1877,10 +1945,16 @@ namespace FinancialLibrary.Accounting
                         ick_deleted = -1;
                     }
                 }
+                else
+                    ick_deleted = -1;
             }
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
             }
 
             return ick_deleted;
@@ -1888,7 +1962,7 @@ namespace FinancialLibrary.Accounting
 
         public int InsertBankBranch()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -1924,10 +1998,16 @@ namespace FinancialLibrary.Accounting
                         iBankBranchCode = -1;
                     }
                 }
+                else
+                    iBankBranchCode = -1;
             }
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
             }
 
             return iBankBranchCode;
@@ -1984,7 +2064,7 @@ namespace FinancialLibrary.Accounting
 
         public int InsertFinancialTrxnsMain()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
 
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
@@ -2032,10 +2112,16 @@ namespace FinancialLibrary.Accounting
                         iFinancialTrxns = -1;
                     }
                 }
+                else
+                    iFinancialTrxns = -1;
             }
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
             }
 
             return iFinancialTrxns;
@@ -2044,7 +2130,7 @@ namespace FinancialLibrary.Accounting
 
         public bool DeleteBankBranch()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -2070,12 +2156,16 @@ namespace FinancialLibrary.Accounting
             {
                 throw e;
             }
-            return true;
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
+            }
+            return false;
         }
 
         public bool UpdateBankBranch(int inDataType)
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -2105,13 +2195,17 @@ namespace FinancialLibrary.Accounting
             {
                 throw e;
             }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
+            }
 
-            return true;
+            return false;
         }
 
         public bool UpdateBankAccount(int inDataType)
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -2145,13 +2239,17 @@ namespace FinancialLibrary.Accounting
             {
                 throw e;
             }
-            return true;
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
+            }
+            return false;
         }
 
 
         public int DeleteBankAccount()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -2184,17 +2282,23 @@ namespace FinancialLibrary.Accounting
                         ick_deleted = -1;
                     }
                 }
+                else
+                    ick_deleted = -1;
             }
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
             }
             return ick_deleted;
         }
 
         public int InsertBankTrends()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -2233,10 +2337,16 @@ namespace FinancialLibrary.Accounting
                         iBankTrends = -1;
                     }
                 }
+                else
+                    iBankTrends = -1;
             }
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
             }
 
             return iBankTrends;
@@ -2291,7 +2401,7 @@ namespace FinancialLibrary.Accounting
 
         public int InsertBeginningBalance()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
 
             try
@@ -2330,10 +2440,16 @@ namespace FinancialLibrary.Accounting
                         iBeginningBalance = -1;
                     }
                 }
+                else
+                    iBeginningBalance = -1;
             }
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
             }
 
             return iBeginningBalance;
@@ -2341,7 +2457,7 @@ namespace FinancialLibrary.Accounting
 
         public bool UpdateBeginningBalance(int inDataType)
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -2373,8 +2489,12 @@ namespace FinancialLibrary.Accounting
             {
                 throw e;
             }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
+            }
 
-            return true;
+            return false;
         }
 
         // tblBeginningBalance
@@ -2427,7 +2547,7 @@ namespace FinancialLibrary.Accounting
 
         public bool UpdateChartOfAccount(int inDataType)
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -2462,14 +2582,18 @@ namespace FinancialLibrary.Accounting
             {
                 throw e;
             }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
+            }
 
-            return true;
+            return false;
         }
 
 
         public int DeleteChartOfAccount()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -2502,17 +2626,23 @@ namespace FinancialLibrary.Accounting
                         ick_deleted = -1;
                     }
                 }
+                else
+                    ick_deleted = -1;
             }
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
             }
             return ick_deleted;
         }
 
         public int InsertBudget()
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
 
             // insert into BUDGET  table
@@ -2552,10 +2682,16 @@ namespace FinancialLibrary.Accounting
                         iBudget = -1;
                     }
                 }
+                else
+                    iBudget = -1;
             }
             catch (Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
             }
 
             return iBudget;
@@ -2563,7 +2699,7 @@ namespace FinancialLibrary.Accounting
 
         public bool UpdateBudget(int inDataType)
         {
-            OracleConnection ConnToDB;
+            OracleConnection ConnToDB = null;
             ConnectionOracle clsConnDB = new ConnectionOracle();
             try
             {
@@ -2595,8 +2731,12 @@ namespace FinancialLibrary.Accounting
             {
                 throw e;
             }
+            finally
+            {
+                clsConnDB.DisconnectDB(ref ConnToDB);
+            }
 
-            return true;
+            return false;
         }
 
         // tblBudget

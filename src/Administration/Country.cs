@@ -132,10 +132,16 @@ namespace FinancialLibrary.Administration
                         iFlag = -1;
                     }
                 }
+                else
+                    iFlag = -1;
             }
             catch (Exception Ex)
             {
                 throw Ex;
+            }
+            finally
+            {
+                conn_ConnectionOracle.DisconnectDB(ref conn_Connection);
             }
             return iFlag;
         }
@@ -190,10 +196,16 @@ namespace FinancialLibrary.Administration
                         iCountryId = -1;
                     }
                 }
+                else
+                    iCountryId = -1;
             }
             catch (Exception Ex)
             {
                 throw Ex;
+            }
+            finally
+            {
+                conn_ConnectionOracle.DisconnectDB(ref conn_Connection);
             }
             return iCountryId;
         }
@@ -240,13 +252,18 @@ namespace FinancialLibrary.Administration
                     cmd_Command.Parameters.Add(prm_ID);  
                     cmd_Command.Parameters.Add(prm_datatype);
                     cmd_Command.ExecuteNonQuery();
+                    return true;
                 }
             }
             catch (Exception Ex)
             {
                 throw Ex;
             }
-            return true;
+            finally
+            {
+                conn_ConnectionOracle.DisconnectDB(ref conn_Connection);
+            }
+            return false;
         }
 
         public int DeleteCountry()
@@ -279,10 +296,16 @@ namespace FinancialLibrary.Administration
                         ick_deleted = -1;
                     }
                 }
+                else
+                    ick_deleted = -1;
             }
             catch (Exception Ex)
             {
                 throw Ex;
+            }
+            finally
+            {
+                conn_ConnectionOracle.DisconnectDB(ref conn_Connection);
             }
             return ick_deleted;
         }

@@ -157,11 +157,17 @@ namespace FinancialLibrary.Administration
                         iDiseaseCode = -1;
                     }
                 }
+                else
+                    iDiseaseCode = -1;
 
             }
             catch (Exception exp)
             {
                 throw exp;
+            }
+            finally
+            {
+                objDBConnection.DisconnectDB(ref objConnection);
             }
 
             return iDiseaseCode;
@@ -219,8 +225,12 @@ namespace FinancialLibrary.Administration
             {
                 throw exp;
             }
+            finally
+            {
+                objDBConnection.DisconnectDB(ref objConnection);
+            }
 
-            return true;
+            return false;
         }
 
         public bool DeleteDiseases()
@@ -259,8 +269,12 @@ namespace FinancialLibrary.Administration
             {
                 throw exp;
             }
+            finally
+            {
+                objDBConnection.DisconnectDB(ref objConnection);
+            }
 
-            return true;
+            return false;
         }
 
         public DataTable GetDiseases(Int32 intDataType)

@@ -284,10 +284,16 @@ namespace FinancialLibrary.Administration
                         iMedicineCompanyId = -1;
                     }
                 }
+                else
+                    iMedicineCompanyId = -1;
             }
             catch (Exception Ex)
             {
                 throw Ex;
+            }
+            finally
+            {
+                conn_ConnectionOracle.DisconnectDB(ref conn_Connection);
             }
             return iMedicineCompanyId;
         }
@@ -317,7 +323,11 @@ namespace FinancialLibrary.Administration
             {
                 throw Ex ;
             }
-            return true;
+            finally
+            {
+                conn_ConnectionOracle.DisconnectDB(ref conn_Connection);
+            }
+            return false;
         }
 
         public bool UpdateMedicineCompany(int inDataType)
@@ -377,7 +387,11 @@ namespace FinancialLibrary.Administration
             {
                 throw Ex;
             }
-            return true;
+            finally
+            {
+                conn_ConnectionOracle.DisconnectDB(ref conn_Connection);
+            }
+            return false;
         }
 
         public DataTable GetMedicineCompany(int intDataType)

@@ -349,11 +349,17 @@ namespace FinancialLibrary.Administration
                         return iCityId;
                     }
                 }
+                else
+                    iCityId = -1;
                 return iCityId;
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                _ConnectionOracle.DisconnectDB(ref _oCon);
             }
 
 
@@ -409,14 +415,19 @@ namespace FinancialLibrary.Administration
                     _oCmd.Parameters.Add(_Par11);
 
                     _oCmd.ExecuteNonQuery();
+                    return true;
                 }
             }
             catch (Exception ex)
             {
                 throw ex;
             }
+            finally
+            {
+                _ConnectionOracle.DisconnectDB(ref _oCon);
+            }
 
-            return true;
+            return false;
         }
 
         public Int32 DeleteCity()
@@ -454,10 +465,16 @@ namespace FinancialLibrary.Administration
                         ick_deleted = -1;
                     }
                 }
+                else
+                    ick_deleted = -1;
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                _ConnectionOracle.DisconnectDB(ref _oCon);
             }
 
             return ick_deleted;
@@ -624,6 +641,8 @@ namespace FinancialLibrary.Administration
                         SignAgrementResult = -1;
                     }
                 }
+                else
+                    SignAgrementResult = -1;
             }
             catch (Exception ex)
             {
@@ -1239,6 +1258,8 @@ namespace FinancialLibrary.Administration
                         IEmpTaxNeed = -1;
                     }
                 }
+                else
+                    IEmpTaxNeed = -1;
             }
             catch (Exception ex)
             {
@@ -1537,6 +1558,7 @@ namespace FinancialLibrary.Administration
                     _oCmd.Connection = _oCon ;
                     _oCmd.CommandType = CommandType.Text ;
                     _oCmd.ExecuteNonQuery();
+                    return true;
                 
                 }
             }
@@ -1549,7 +1571,7 @@ namespace FinancialLibrary.Administration
                 _ConnectionOracle.DisconnectDB(ref _oCon);
             }
           
-            return true;
+            return false;
         }
 
 
@@ -1677,6 +1699,8 @@ namespace FinancialLibrary.Administration
                         iCkUser = -1;
                     }
                 }
+                else
+                    iCkUser = -1;
             }
             catch (Exception ex)
             {
@@ -1777,6 +1801,8 @@ namespace FinancialLibrary.Administration
 
                     
                 }
+                else
+                    iParametersID = -1;
             }
             catch (Exception ex)
             {
@@ -2011,6 +2037,8 @@ namespace FinancialLibrary.Administration
                         CustomerCompOwner = -1;
                     }
                 }
+                else
+                    CustomerCompOwner = -1;
             }
             catch (Exception ex)
             {
@@ -2201,6 +2229,8 @@ namespace FinancialLibrary.Administration
                         EmpId = -1;
                     }
                 }
+                else
+                    EmpId = -1;
             }
             catch (Exception ex)
             {
@@ -2456,6 +2486,8 @@ namespace FinancialLibrary.Administration
                         AgrementCompID = -1;
                     }
                 }
+                else
+                    AgrementCompID = -1;
             }
             catch (Exception ex)
             {
@@ -2642,6 +2674,8 @@ namespace FinancialLibrary.Administration
                         InsertCustomerChartResult = -1;
                     }
                 }
+                else
+                    InsertCustomerChartResult = -1;
             }
             catch (Exception ex)
             {
@@ -2695,6 +2729,8 @@ namespace FinancialLibrary.Administration
                         CheckCustomerChart = -1;
                     }
                 }
+                else
+                    CheckCustomerChart = -1;
             }
             catch (Exception ex)
             {
@@ -2778,6 +2814,8 @@ namespace FinancialLibrary.Administration
                         InsUpchartAccountResult = -1;
                     }
                 }
+                else
+                    InsUpchartAccountResult = -1;
             }
             catch (Exception ex)
             {
@@ -2823,6 +2861,8 @@ namespace FinancialLibrary.Administration
                         iResult = -1;
                     }
                 }
+                else
+                    iResult = -1;
             }
             catch (Exception ex)
             {
@@ -3047,6 +3087,8 @@ namespace FinancialLibrary.Administration
                         iInv_insert_Result = -1;
                     }
                 }
+                else
+                    iInv_insert_Result = -1;
             }
             catch (Exception ex)
             {
@@ -3166,6 +3208,8 @@ namespace FinancialLibrary.Administration
                         InsertDepreciationResult = -1;
                     }
                 }
+                else
+                    InsertDepreciationResult = -1;
             }
             catch (Exception ex)
             {
@@ -3441,6 +3485,8 @@ namespace FinancialLibrary.Administration
                         iResult = -1;
                     }
                 }
+                else
+                    iResult = -1;
             }
             catch (Exception ex)
             {
@@ -3538,6 +3584,8 @@ namespace FinancialLibrary.Administration
                         iResult = -1;
                     }
                 }
+                else
+                    iResult = -1;
             }
             catch (Exception ex)
             {

@@ -116,10 +116,16 @@ namespace FinancialLibrary.HealthCare
                         this.iArchiveid = -1;
                     }
                 }
+                else
+                    this.iArchiveid = -1;
             }
             catch (Exception)
             {
                 throw;
+            }
+            finally
+            {
+                objConn.DisconnectDB(ref objDbConnection);
             }
             return this.iArchiveid;
         }
@@ -151,7 +157,11 @@ namespace FinancialLibrary.HealthCare
             {
                 throw;
             }
-            return true;
+            finally
+            {
+                objConn.DisconnectDB(ref objDbConnection);
+            }
+            return false;
         }
 
         public bool DeleteArchive()
@@ -178,7 +188,11 @@ namespace FinancialLibrary.HealthCare
             {
                 throw;
             }
-            return true;
+            finally
+            {
+                objConn.DisconnectDB(ref objDbConnection);
+            }
+            return false;
         }
 
         #endregion

@@ -235,10 +235,16 @@ namespace FinancialLibrary.InsuranceCompanies
                         sCardNo = "0";
                     }
                 }
+                else
+                    sCardNo = "0";
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                conn.DisconnectDB(ref con);
             }
             return sCardNo;
         }
@@ -274,7 +280,11 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 throw ex;
             }
-            return true;
+            finally
+            {
+                conn.DisconnectDB(ref con);
+            }
+            return false;
         }
         public Boolean RenewInsuranceACard(int inDataType)
         {
@@ -304,7 +314,11 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 throw ex;
             }
-            return true;
+            finally
+            {
+                conn.DisconnectDB(ref con);
+            }
+            return false;
         }
         public Boolean RenewGroupInsuranceCard(int inDataType)
         {
@@ -333,7 +347,11 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 throw ex;
             }
-            return true;
+            finally
+            {
+                conn.DisconnectDB(ref con);
+            }
+            return false;
         }
         public Boolean DeactivateGroupInsuranceCard(int inDataType)
         {
@@ -360,7 +378,11 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 throw ex;
             }
-            return true;
+            finally
+            {
+                conn.DisconnectDB(ref con);
+            }
+            return false;
         }
 
         public Boolean DeleteInsuranceCard()
@@ -387,7 +409,11 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 throw ex;
             }
-            return true;
+            finally
+            {
+                conn.DisconnectDB(ref con);
+            }
+            return false;
         }
 
         public DataTable GetInsuranceCard(int intDataType)
@@ -467,7 +493,11 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 throw ex;
             }
-            return true;
+            finally
+            {
+                conn.DisconnectDB(ref con);
+            }
+            return false;
         }
 
         public bool UpdateCardCeiling(int inDataType)
@@ -505,7 +535,11 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 throw ex;
             }
-            return true;
+            finally
+            {
+                conn.DisconnectDB(ref con);
+            }
+            return false;
         }
         #endregion
     }

@@ -244,10 +244,16 @@ namespace FinancialLibrary.InsuranceCompanies
 
 
                 }
+                else
+                    ipc_flag = -1;
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                conn.DisconnectDB(ref con);
             }
             return ipc_flag;
         }
@@ -285,7 +291,11 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 throw ex;
             }
-            return true;
+            finally
+            {
+                conn.DisconnectDB(ref con);
+            }
+            return false;
         }
 
         public Boolean DeleteContract()
@@ -311,7 +321,11 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 throw ex;
             }
-            return true;
+            finally
+            {
+                conn.DisconnectDB(ref con);
+            }
+            return false;
         }
 
         public DataTable GetContract(int intDataType)

@@ -97,6 +97,10 @@ namespace FinancialLibrary.InsuranceCompanies
                 {
                 throw ex;
                 }
+            finally
+                {
+                cls.DisconnectDB(ref mysqlCon);
+                }
             }
 
         public string InsertExecutedStatmentsql
@@ -419,10 +423,16 @@ namespace FinancialLibrary.InsuranceCompanies
                         iFlag = -1;
                         }
                     }
+                else
+                    iFlag = -1;
                 }
             catch (Exception ex)
                 {
                 throw ex;
+                }
+            finally
+                {
+                cls.DisconnectDB(ref mysqlCon);
                 }
             return iFlag;
             }
@@ -500,10 +510,16 @@ namespace FinancialLibrary.InsuranceCompanies
                         iCustomerNumber = -1;
                         }
                     }
+                else
+                    iCustomerNumber = -1;
                 }
             catch (Exception ex)
                 {
                 throw ex;
+                }
+            finally
+                {
+                cls.DisconnectDB(ref mysqlCon);
                 }
             return iCustomerNumber;
             }
@@ -580,7 +596,11 @@ namespace FinancialLibrary.InsuranceCompanies
                 {
                 throw ex;
                 }
-            return true;
+            finally
+                {
+                cls.DisconnectDB(ref mysqlCon);
+                }
+            return false;
             }
 
         public DataTable GetCustomerVixen(int intDataType)
@@ -726,7 +746,11 @@ namespace FinancialLibrary.InsuranceCompanies
                 {
                 throw ex;
                 }
-            return true;
+            finally
+                {
+                cls.DisconnectDB(ref mysqlCon);
+                }
+            return false;
             }
 
         public DataTable GetCustomerOperations(int intDataType)

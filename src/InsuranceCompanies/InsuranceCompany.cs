@@ -541,13 +541,18 @@ namespace FinancialLibrary.InsuranceCompanies
                         iInsuranceCompanyCode = -1;
                     }
                 }
+                else
+                    iInsuranceCompanyCode = -1;
             }
             catch (Exception ex)
             {
                 throw ex;
             }
-            // If ConnectToDB returns false, nothing is executed and the code already held by the
-            // object is returned unchanged.
+            finally
+            {
+                ConSysICReource.DisconnectDB(ref DBConn);
+            }
+            // If ConnectToDB returns false, nothing is executed and the code is set to -1.
             return iInsuranceCompanyCode;
         }
         /// <summary>
@@ -618,7 +623,11 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 throw ex;
             }
-            return true;
+            finally
+            {
+                ConREResource.DisconnectDB(ref DBConn);
+            }
+            return false;
         }
 
         /// <summary>
@@ -712,7 +721,11 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 throw ex;
             }
-            return true;
+            finally
+            {
+                ConREResource.DisconnectDB(ref DBConn);
+            }
+            return false;
         }
         
         #endregion

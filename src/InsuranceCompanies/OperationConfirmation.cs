@@ -163,6 +163,7 @@ namespace FinancialLibrary.InsuranceCompanies
                                 }
                         };
                     objCommand.ExecuteNonQuery();
+                    return true;
                     
                 }
             }
@@ -174,7 +175,7 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 gConnection.DisconnectDB(ref conObj);
             }
-            return true;
+            return false;
         }
 
         public DataTable GetRoomConfirmation(int intDataType)
@@ -248,6 +249,7 @@ namespace FinancialLibrary.InsuranceCompanies
                                 }
                     };
                     objCommand.ExecuteNonQuery();
+                    return true;
 
                 }
             }
@@ -259,7 +261,7 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 gConnection.DisconnectDB(ref conObj);
             }
-            return true;
+            return false;
         }
 
         public DataTable GetRadiologyConfirmation(int intDataType)
@@ -333,6 +335,7 @@ namespace FinancialLibrary.InsuranceCompanies
                                 }
                     };
                     objCommand.ExecuteNonQuery();
+                    return true;
 
                 }
             }
@@ -344,7 +347,7 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 gConnection.DisconnectDB(ref conObj);
             }
-            return true;
+            return false;
         }
 
         public DataTable GetLabConfirmation(int intDataType)
@@ -419,6 +422,7 @@ namespace FinancialLibrary.InsuranceCompanies
                                 }
                     };
                     objCommand.ExecuteNonQuery();
+                    return true;
 
                 }
             }
@@ -430,7 +434,7 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 gConnection.DisconnectDB(ref conObj);
             }
-            return true;
+            return false;
         }
 
         public DataTable GetMedicineConfirmation(int intDataType)
@@ -504,6 +508,7 @@ namespace FinancialLibrary.InsuranceCompanies
                                 }
                     };
                     objCommand.ExecuteNonQuery();
+                    return true;
 
                 }
             }
@@ -515,7 +520,7 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 gConnection.DisconnectDB(ref conObj);
             }
-            return true;
+            return false;
         }
     }
 }

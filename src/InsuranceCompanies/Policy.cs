@@ -314,6 +314,8 @@ int iGrantPolicyCode;
 
                     }
                 }
+                else
+                    iInsurancePolicyCode = -1;
             }
             catch (Exception ex)
             {
@@ -400,7 +402,7 @@ int iGrantPolicyCode;
 
 
 
-            return true;
+            return false;
 
         }
 
@@ -505,7 +507,7 @@ int iGrantPolicyCode;
                 ConDB.DisconnectDB(ref Con);
             }
 
-            return true;
+            return false;
 
         }
 
@@ -552,6 +554,8 @@ int iGrantPolicyCode;
 
                     }
                 }
+                else
+                    iPolicyGrantingCode = -1;
             }
             catch (Exception ex)
             {
@@ -666,7 +670,7 @@ int iGrantPolicyCode;
 
 
 
-            return true;
+            return false;
 
         }
 
@@ -708,7 +712,7 @@ int iGrantPolicyCode;
                 ConDB.DisconnectDB(ref Con);
             }
 
-            return true;
+            return false;
 
         }
 

@@ -384,10 +384,16 @@ namespace FinancialLibrary.InsuranceCompanies
                         this.iPolicyHolderCode = -1;
                     }
                 }
+                else
+                    this.iPolicyHolderCode = -1;
             }
             catch (Exception e)
             {
                 throw (e);
+            }
+            finally
+            {
+                conOracle.DisconnectDB(ref cnnOracleConnection);
             }
             return this.iPolicyHolderCode;
         }
@@ -446,7 +452,11 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 throw (e);
             }
-            return (true);
+            finally
+            {
+                conOracle.DisconnectDB(ref cnnOracleConnection);
+            }
+            return (false);
         }
 
         public DataTable GetPolicyHolder(int intDataType)
@@ -510,7 +520,11 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 throw (e);
             }
-            return (true);
+            finally
+            {
+                conOracle.DisconnectDB(ref cnnOracleConnection);
+            }
+            return (false);
         }
         #endregion
 

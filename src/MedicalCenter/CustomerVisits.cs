@@ -758,11 +758,17 @@ namespace FinancialLibrary.MedicalCenter
                     }
                    
                 }
+                else
+                    sFormNo = "0";
             }
             catch (Exception ex)
             {
                 throw ex;
                 
+            }
+            finally
+            {
+                objConnection.DisconnectDB(ref dbConAccess);
             }
             #endregion
 
@@ -825,11 +831,17 @@ namespace FinancialLibrary.MedicalCenter
                     }
 
                 }
+                else
+                    iDoctorDiagnosiesCode = -1;
             }
             catch (Exception ex)
             {
                 throw ex;
 
+            }
+            finally
+            {
+                objConnection.DisconnectDB(ref dbConAccess);
             }
             #endregion
 
@@ -874,11 +886,17 @@ namespace FinancialLibrary.MedicalCenter
 
                     }
                 }
+                else
+                    iVisitDiseaseCode = -1;
             }
             catch (Exception ex)
             {
 
                 throw ex;
+            }
+            finally
+            {
+                objConnection.DisconnectDB(ref dbConAccess);
             }
             #endregion
 
@@ -930,10 +948,16 @@ namespace FinancialLibrary.MedicalCenter
 
                     #endregion
                 }
+                else
+                    ipc_flag = -1;
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                objConnection.DisconnectDB(ref dbConAccess);
             }
 
             #endregion
@@ -986,10 +1010,16 @@ namespace FinancialLibrary.MedicalCenter
 
                     #endregion
                 }
+                else
+                    iRadiologyFlag = -1;
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                objConnection.DisconnectDB(ref dbConAccess);
             }
 
             #endregion
@@ -1042,10 +1072,16 @@ namespace FinancialLibrary.MedicalCenter
 
                     #endregion
                 }
+                else
+                    iLabTestFlag = -1;
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                objConnection.DisconnectDB(ref dbConAccess);
             }
 
             #endregion
@@ -1100,10 +1136,16 @@ namespace FinancialLibrary.MedicalCenter
                         iOperationVisitCode = -1;
                     }
                 }
+                else
+                    iOperationVisitCode = -1;
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                objConnection.DisconnectDB(ref dbConAccess);
             }
             #endregion
 
@@ -1156,10 +1198,16 @@ namespace FinancialLibrary.MedicalCenter
 
                     #endregion
                 }
+                else
+                    iDeliveryFlag = -1;
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                objConnection.DisconnectDB(ref dbConAccess);
             }
 
             #endregion
@@ -1215,11 +1263,17 @@ namespace FinancialLibrary.MedicalCenter
                     }
 
                 }
+                else
+                    iVisitRoomCode = -1;
             }
             catch (Exception ex)
             {
                 throw ex;
 
+            }
+            finally
+            {
+                objConnection.DisconnectDB(ref dbConAccess);
             }
             #endregion
 
@@ -1326,6 +1380,7 @@ namespace FinancialLibrary.MedicalCenter
                     dbCommand.Parameters.Add(new OracleParameter("pc_FORM_VISIT_CODE", sFormNo));
                     dbCommand.Parameters.Add(new OracleParameter("Prm_Datatype", inDataType));
                     dbCommand.ExecuteNonQuery();
+                    return true;
 
                 }
             }
@@ -1333,8 +1388,12 @@ namespace FinancialLibrary.MedicalCenter
             {
                 throw ex;
             }
+            finally
+            {
+                objConnection.DisconnectDB(ref dbConAccess);
+            }
 
-            return true;
+            return false;
             #endregion
         }
         #endregion
@@ -1471,6 +1530,7 @@ namespace FinancialLibrary.MedicalCenter
                     dbCommad.Parameters.Add(new OracleParameter("pc_cost_cust_paid", dMedicinesCustomerPaidCost));
                     dbCommad.Parameters.Add(new OracleParameter("pc_pharmace_code", iMedicalCenterCode));
                     dbCommad.ExecuteNonQuery();
+                    return true;
                 }
 
             }
@@ -1478,8 +1538,12 @@ namespace FinancialLibrary.MedicalCenter
             {
                 throw ex;
             }
+            finally
+            {
+                objConnection.DisconnectDB(ref dbConAccess);
+            }
 
-            return true;
+            return false;
             #endregion
         }
 
@@ -1687,6 +1751,7 @@ namespace FinancialLibrary.MedicalCenter
                     dbCommad.Parameters.Add(dbParam_insert_Diseases);
 
                     dbCommad.ExecuteNonQuery();
+                    return true;
                 }
 
             }
@@ -1694,8 +1759,12 @@ namespace FinancialLibrary.MedicalCenter
             {
                 throw ex;
             }
+            finally
+            {
+                objConnection.DisconnectDB(ref dbConAccess);
+            }
 
-            return true;
+            return false;
             #endregion
         }
 
@@ -1891,14 +1960,19 @@ namespace FinancialLibrary.MedicalCenter
                     dbCommand.Parameters.Add(new OracleParameter("Pc_FORM_VISIT_CODE", sFormNo));
                     dbCommand.Parameters.Add(new OracleParameter("prm_datatype", inDataType));
                     dbCommand.ExecuteNonQuery();
+                    return true;
                 }
             }
             catch (Exception ex)
             {
                 throw ex;
             }
+            finally
+            {
+                objConnection.DisconnectDB(ref dbConAccess);
+            }
 
-            return true;
+            return false;
             #endregion
         }
 
@@ -2059,11 +2133,17 @@ namespace FinancialLibrary.MedicalCenter
 
                     }
                 }
+                else
+                    sFormNo = "0";
             }
             catch (Exception ex)
             {
                 throw ex;
 
+            }
+            finally
+            {
+                objConnection.DisconnectDB(ref dbConAccess);
             }
             #endregion
 
@@ -2149,6 +2229,7 @@ namespace FinancialLibrary.MedicalCenter
                     dbCommand.Parameters.Add(new OracleParameter("pc_Case", sCases));
                     dbCommand.Parameters.Add(new OracleParameter("prmlang", cLanguage));
                     dbCommand.ExecuteNonQuery();
+                    return true;
                 }
 
             }
@@ -2156,8 +2237,12 @@ namespace FinancialLibrary.MedicalCenter
             {
                 throw ex;
             }
+            finally
+            {
+                objConnection.DisconnectDB(ref dbConAccess);
+            }
 
-            return true;
+            return false;
             #endregion
         }
 
@@ -2189,6 +2274,7 @@ namespace FinancialLibrary.MedicalCenter
                     dbCommand.Parameters.Add(new OracleParameter("pc_Case", sCases));
                     dbCommand.Parameters.Add(new OracleParameter("prmlang", cLanguage));
                     dbCommand.ExecuteNonQuery();
+                    return true;
                 }
 
             }
@@ -2196,8 +2282,12 @@ namespace FinancialLibrary.MedicalCenter
             {
                 throw ex;
             }
+            finally
+            {
+                objConnection.DisconnectDB(ref dbConAccess);
+            }
 
-            return true;
+            return false;
             #endregion
         }
     }
