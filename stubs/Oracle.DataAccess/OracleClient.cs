@@ -5,7 +5,7 @@
 // - A stored-procedure command becomes CALL name(...); RefCursor parameters are left out of the call,
 //   and the procedure's result sets stand for them, in order (Table, Table1, ... for a DataSet).
 //   OUT values come back through session variables into the parameters' Value; a text OUT value longer
-//   than the parameter's Size fails the call, as the server's bind buffer holds no more.
+//   than the parameter's Size fails the call, as ODP.NET's bind buffer holds no more.
 // - Each command runs in one transaction: committed once it and its OUT values are read, rolled back
 //   (when the transaction is disposed uncommitted) if it fails, so a failed call leaves nothing stored.
 // - A text command runs as written; its :name binds are taken in the order they appear.
