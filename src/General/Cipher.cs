@@ -46,22 +46,21 @@ namespace FinancialLibrary.General
         {
             int lng, longitem;
             string strResult = "";
-            string strtemp = strString;
-            longitem = strtemp.Length;
+            longitem = strString.Length;
             // two hex digits; past 120 characters they wrap, so decryptString reads to the end instead
             strResult = ((120 - longitem) & 0xFF).ToString("X2");
             for (int i = 0; i < longitem; i++)
             {
-                lng = Convert.ToInt32(Math.Abs(2 * (strtemp[i])));
+                lng = 2 * strString[i];
                 if (lng > 255)
                 {
                     // above code 127 twice the code needs more than two hex digits:
                     // FF, which no even 2 * code gives, then the code in four
-                    strResult += "FF" + ((int)strtemp[i]).ToString("X4");
+                    strResult += "FF" + ((int)strString[i]).ToString("X4");
                     continue;
                 }
                 strResult += lng.ToString("X2");
-                lng = Convert.ToInt32(255 - lng);
+                lng = 255 - lng;
                 string str = lng.ToString("X");
                 if (str.Length == 1)
                 {
@@ -75,15 +74,14 @@ namespace FinancialLibrary.General
         {
             int lng, charcode;
             string strResult = "", strtemp;
-            string strtemp1 = strString;
-            for (lng = 2; lng < strtemp1.Length; lng += 4)
+            for (lng = 2; lng < strString.Length; lng += 4)
             {
-                strtemp = strtemp1[lng].ToString() + strtemp1[lng + 1].ToString();
+                strtemp = strString[lng].ToString() + strString[lng + 1].ToString();
                 charcode = int.Parse(strtemp, System.Globalization.NumberStyles.HexNumber);
                 if (charcode == 255)
                 {
                     // FF: the character's code follows in four hex digits
-                    strResult += (Convert.ToChar(int.Parse(strtemp1.Substring(lng + 2, 4), System.Globalization.NumberStyles.HexNumber))).ToString();
+                    strResult += (Convert.ToChar(int.Parse(strString.Substring(lng + 2, 4), System.Globalization.NumberStyles.HexNumber))).ToString();
                     lng += 2;
                     continue;
                 }
