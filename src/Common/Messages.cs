@@ -33,7 +33,7 @@ namespace FinancialLibrary.Common
         #region Member Functions
         public DataTable GetMessages( int intDataType )
         {
-            MS = intDataType;
+            iDataType = intDataType;
             OracleDataAdapter cmdOracleDataAdapter = new OracleDataAdapter();
             OracleConnection cnnOracleConnection;
             DataTable dtbDataTable = new DataTable();
@@ -71,7 +71,7 @@ namespace FinancialLibrary.Common
         #region Data Members
         char cLanguage = 'E';
         int iMessageId;
-        int MS;
+        int iDataType;
         #endregion
     }
 }
