@@ -28,29 +28,29 @@ namespace FinancialLibrary.Monitoring
     public DataTable GetVisitMointoring(int intDataType) 
     { 
       OracleDataAdapter sqlcmdDataAdapter = new OracleDataAdapter();
-      OracleConnection sqlcnsZalveRixCon;
+      OracleConnection sqlcnsOracleCon;
       DataTable dtbVisitMointoringTable = new DataTable();
-      ConnectionOracle cnoZalveRixCon = new ConnectionOracle();
-      sqlcnsZalveRixCon = new OracleConnection();
+      ConnectionOracle cnoOracleCon = new ConnectionOracle();
+      sqlcnsOracleCon = new OracleConnection();
 
       try 
       {
-        if (cnoZalveRixCon.ConnectToDB(ref sqlcnsZalveRixCon))
+        if (cnoOracleCon.ConnectToDB(ref sqlcnsOracleCon))
         {
-          OracleCommand cmdZalveRixCommand = new OracleCommand("HC_Get_Visit_monitoring", sqlcnsZalveRixCon);
-          cmdZalveRixCommand.CommandType = CommandType.StoredProcedure;
+          OracleCommand cmdOracleCommand = new OracleCommand("HC_Get_Visit_monitoring", sqlcnsOracleCon);
+          cmdOracleCommand.CommandType = CommandType.StoredProcedure;
 
           OracleParameter outputRef = new OracleParameter("refcur_Visit_monitoring", OracleDbType.RefCursor, DBNull.Value, ParameterDirection.Output);
-          cmdZalveRixCommand.Parameters.Add(outputRef);
-          cmdZalveRixCommand.Parameters.Add(new OracleParameter("prmlang", cLanguage));
-          cmdZalveRixCommand.Parameters.Add(new OracleParameter("prmWHERE", sWhereStatment));
-          cmdZalveRixCommand.Parameters.Add(new OracleParameter("datatype", intDataType));
+          cmdOracleCommand.Parameters.Add(outputRef);
+          cmdOracleCommand.Parameters.Add(new OracleParameter("prmlang", cLanguage));
+          cmdOracleCommand.Parameters.Add(new OracleParameter("prmWHERE", sWhereStatment));
+          cmdOracleCommand.Parameters.Add(new OracleParameter("datatype", intDataType));
 
           sqlcmdDataAdapter.TableMappings.Add("Table", "tblVisitMointoring");
-          sqlcmdDataAdapter.SelectCommand = cmdZalveRixCommand;
+          sqlcmdDataAdapter.SelectCommand = cmdOracleCommand;
           dtbVisitMointoringTable.Clear();
           sqlcmdDataAdapter.Fill(dtbVisitMointoringTable);
-          cmdZalveRixCommand.Parameters.Clear();
+          cmdOracleCommand.Parameters.Clear();
         }
       }
       catch (OracleException exp)
@@ -63,7 +63,7 @@ namespace FinancialLibrary.Monitoring
       }
       finally
       {
-        cnoZalveRixCon.DisconnectDB(ref sqlcnsZalveRixCon);
+        cnoOracleCon.DisconnectDB(ref sqlcnsOracleCon);
       }
       return dtbVisitMointoringTable;
     }
@@ -71,29 +71,29 @@ namespace FinancialLibrary.Monitoring
     public DataTable GetVisitVixenMointoring(int intDataType) 
     { 
       OracleDataAdapter sqlcmdDataAdapter = new OracleDataAdapter();
-      OracleConnection sqlcnsZalveRixCon;
+      OracleConnection sqlcnsOracleCon;
       DataTable dtbVisitMointoringTable = new DataTable();
-      ConnectionOracle cnoZalveRixCon = new ConnectionOracle();
-      sqlcnsZalveRixCon = new OracleConnection();
+      ConnectionOracle cnoOracleCon = new ConnectionOracle();
+      sqlcnsOracleCon = new OracleConnection();
 
       try 
       {
-        if (cnoZalveRixCon.ConnectToDB(ref sqlcnsZalveRixCon))
+        if (cnoOracleCon.ConnectToDB(ref sqlcnsOracleCon))
         {
-          OracleCommand cmdZalveRixCommand = new OracleCommand("HC_Get_VIXEN_Mointoring", sqlcnsZalveRixCon);
-          cmdZalveRixCommand.CommandType = CommandType.StoredProcedure;
+          OracleCommand cmdOracleCommand = new OracleCommand("HC_Get_VIXEN_Mointoring", sqlcnsOracleCon);
+          cmdOracleCommand.CommandType = CommandType.StoredProcedure;
 
           OracleParameter outputRef = new OracleParameter("refcur_VIXEN_Mointoring", OracleDbType.RefCursor, DBNull.Value, ParameterDirection.Output);
-          cmdZalveRixCommand.Parameters.Add(outputRef);
-          cmdZalveRixCommand.Parameters.Add(new OracleParameter("prmlang", cLanguage));
-          cmdZalveRixCommand.Parameters.Add(new OracleParameter("prmWHERE", sWhereStatment));
-          cmdZalveRixCommand.Parameters.Add(new OracleParameter("datatype", intDataType));
+          cmdOracleCommand.Parameters.Add(outputRef);
+          cmdOracleCommand.Parameters.Add(new OracleParameter("prmlang", cLanguage));
+          cmdOracleCommand.Parameters.Add(new OracleParameter("prmWHERE", sWhereStatment));
+          cmdOracleCommand.Parameters.Add(new OracleParameter("datatype", intDataType));
 
           sqlcmdDataAdapter.TableMappings.Add("Table", "tblVisitVixenMointoring");
-          sqlcmdDataAdapter.SelectCommand = cmdZalveRixCommand;
+          sqlcmdDataAdapter.SelectCommand = cmdOracleCommand;
           dtbVisitMointoringTable.Clear();
           sqlcmdDataAdapter.Fill(dtbVisitMointoringTable);
-          cmdZalveRixCommand.Parameters.Clear();
+          cmdOracleCommand.Parameters.Clear();
         }
       }
       catch (OracleException exp)
@@ -106,7 +106,7 @@ namespace FinancialLibrary.Monitoring
       }
       finally
       {
-        cnoZalveRixCon.DisconnectDB(ref sqlcnsZalveRixCon);
+        cnoOracleCon.DisconnectDB(ref sqlcnsOracleCon);
       }
       return dtbVisitMointoringTable;
     } 
