@@ -79,17 +79,17 @@ namespace FinancialLibrary.InsuranceCompanies
         public void insertimg(byte[] insertimage)
             {
             ConnectionOracle cls = new ConnectionOracle();
-            OracleConnection mysqlCon;
-            mysqlCon = new OracleConnection();
+            OracleConnection oracleCon;
+            oracleCon = new OracleConnection();
 
             try
                 {
-                if (cls.ConnectToDB(ref mysqlCon))
+                if (cls.ConnectToDB(ref oracleCon))
                     {
                     string selectCmd = "insert into IMAGE values(:insertimage)";
-                    OracleCommand mysqlCmd = new OracleCommand(selectCmd, mysqlCon);
-                    mysqlCmd.Parameters.Add(new OracleParameter("insertimage", insertimage));
-                    mysqlCmd.ExecuteNonQuery();
+                    OracleCommand oracleCmd = new OracleCommand(selectCmd, oracleCon);
+                    oracleCmd.Parameters.Add(new OracleParameter("insertimage", insertimage));
+                    oracleCmd.ExecuteNonQuery();
                     }
                 }
 
@@ -99,7 +99,7 @@ namespace FinancialLibrary.InsuranceCompanies
                 }
             finally
                 {
-                cls.DisconnectDB(ref mysqlCon);
+                cls.DisconnectDB(ref oracleCon);
                 }
             }
 
@@ -396,13 +396,13 @@ namespace FinancialLibrary.InsuranceCompanies
         public int InsertExecutedStatment()
             {
             ConnectionOracle cls = new ConnectionOracle();
-            OracleConnection mysqlCon;
-            mysqlCon = new OracleConnection();
+            OracleConnection oracleCon;
+            oracleCon = new OracleConnection();
             try
                 {
-                if (cls.ConnectToDB(ref mysqlCon))
+                if (cls.ConnectToDB(ref oracleCon))
                     {
-                    OracleCommand cmd = new OracleCommand("HC_insert_to_Execute_Immediate", mysqlCon);
+                    OracleCommand cmd = new OracleCommand("HC_insert_to_Execute_Immediate", oracleCon);
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.Add(new OracleParameter("Pc_User_Grp", sUserGroup));
                     cmd.Parameters.Add(new OracleParameter("Pc_User", sUserName));
@@ -432,7 +432,7 @@ namespace FinancialLibrary.InsuranceCompanies
                 }
             finally
                 {
-                cls.DisconnectDB(ref mysqlCon);
+                cls.DisconnectDB(ref oracleCon);
                 }
             return iFlag;
             }
@@ -440,13 +440,13 @@ namespace FinancialLibrary.InsuranceCompanies
         public int InsertCustomerDetails()
             {
             ConnectionOracle cls = new ConnectionOracle();
-            OracleConnection mysqlCon;
-            mysqlCon = new OracleConnection();
+            OracleConnection oracleCon;
+            oracleCon = new OracleConnection();
             try
                 {
-                if (cls.ConnectToDB(ref mysqlCon))
+                if (cls.ConnectToDB(ref oracleCon))
                     {
-                    OracleCommand cmd = new OracleCommand("hc_insert_customer_details", mysqlCon);
+                    OracleCommand cmd = new OracleCommand("hc_insert_customer_details", oracleCon);
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.Add(new OracleParameter("pc_e_first_name", sCustomerEnglishFirstName));
                     cmd.Parameters.Add(new OracleParameter("pc_e_father_name", sCustomerEnglishFatherName));
@@ -519,7 +519,7 @@ namespace FinancialLibrary.InsuranceCompanies
                 }
             finally
                 {
-                cls.DisconnectDB(ref mysqlCon);
+                cls.DisconnectDB(ref oracleCon);
                 }
             return iCustomerNumber;
             }
@@ -527,13 +527,13 @@ namespace FinancialLibrary.InsuranceCompanies
         public bool UpdateCustomerDetails(int inDataType)
             {
             ConnectionOracle cls = new ConnectionOracle();
-            OracleConnection mysqlCon;
-            mysqlCon = new OracleConnection();
+            OracleConnection oracleCon;
+            oracleCon = new OracleConnection();
             try
                 {
-                if (cls.ConnectToDB(ref mysqlCon))
+                if (cls.ConnectToDB(ref oracleCon))
                     {
-                    OracleCommand cmd = new OracleCommand("hc_Update_Customer_Details", mysqlCon);
+                    OracleCommand cmd = new OracleCommand("hc_Update_Customer_Details", oracleCon);
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.Add(new OracleParameter("pc_E_FIRST_NAME", sCustomerEnglishFirstName));
                     cmd.Parameters.Add(new OracleParameter("pc_E_FATHER_NAME", sCustomerEnglishFatherName));
@@ -598,33 +598,33 @@ namespace FinancialLibrary.InsuranceCompanies
                 }
             finally
                 {
-                cls.DisconnectDB(ref mysqlCon);
+                cls.DisconnectDB(ref oracleCon);
                 }
             return false;
             }
 
         public DataTable GetCustomerVixen(int intDataType)
             {
-            OracleDataAdapter mysqlAdpt = new OracleDataAdapter();
-            OracleConnection mysqlCon;
+            OracleDataAdapter oracleAdpt = new OracleDataAdapter();
+            OracleConnection oracleCon;
             DataTable myTable = new DataTable();
             ConnectionOracle cls = new ConnectionOracle();
-            mysqlCon = new OracleConnection();
+            oracleCon = new OracleConnection();
             try
                 {
-                if (cls.ConnectToDB(ref mysqlCon))
+                if (cls.ConnectToDB(ref oracleCon))
                     {
-                    OracleCommand cmd = new OracleCommand("HC_Get_CUST_VIXENS", mysqlCon);
+                    OracleCommand cmd = new OracleCommand("HC_Get_CUST_VIXENS", oracleCon);
                     cmd.CommandType = CommandType.StoredProcedure;
                     OracleParameter parout = new OracleParameter("refcur_CUST_VIXENS", OracleDbType.RefCursor, System.DBNull.Value, ParameterDirection.Output);
                     cmd.Parameters.Add(parout);
                     cmd.Parameters.Add(new OracleParameter("prmlang", cLanguage));
                     cmd.Parameters.Add(new OracleParameter("prmWHERE", sWhereStatment));
                     cmd.Parameters.Add(new OracleParameter("datatype", intDataType));
-                    mysqlAdpt.TableMappings.Add("Table", "tblICustomerVixen ");
-                    mysqlAdpt.SelectCommand = cmd;
+                    oracleAdpt.TableMappings.Add("Table", "tblICustomerVixen ");
+                    oracleAdpt.SelectCommand = cmd;
                     myTable.Clear();
-                    mysqlAdpt.Fill(myTable);
+                    oracleAdpt.Fill(myTable);
                     cmd.Parameters.Clear();
                     }
                 }
@@ -638,33 +638,33 @@ namespace FinancialLibrary.InsuranceCompanies
                 }
             finally
                 {
-                cls.DisconnectDB(ref mysqlCon);
+                cls.DisconnectDB(ref oracleCon);
                 }
             return myTable;
             }
 
         public DataTable GetCustomerDiseases(int intDataType)
             {
-            OracleDataAdapter mysqlAdpt = new OracleDataAdapter();
-            OracleConnection mysqlCon;
+            OracleDataAdapter oracleAdpt = new OracleDataAdapter();
+            OracleConnection oracleCon;
             DataTable myTable = new DataTable();
             ConnectionOracle cls = new ConnectionOracle();
-            mysqlCon = new OracleConnection();
+            oracleCon = new OracleConnection();
             try
                 {
-                if (cls.ConnectToDB(ref mysqlCon))
+                if (cls.ConnectToDB(ref oracleCon))
                     {
-                    OracleCommand cmd = new OracleCommand("HC_Get_CUST_DISEASES", mysqlCon);
+                    OracleCommand cmd = new OracleCommand("HC_Get_CUST_DISEASES", oracleCon);
                     cmd.CommandType = CommandType.StoredProcedure;
                     OracleParameter parout = new OracleParameter("refcur_CUST_DISEASES", OracleDbType.RefCursor, System.DBNull.Value, ParameterDirection.Output);
                     cmd.Parameters.Add(parout);
                     cmd.Parameters.Add(new OracleParameter("prmlang", cLanguage));
                     cmd.Parameters.Add(new OracleParameter("prmWHERE", sWhereStatment));
                     cmd.Parameters.Add(new OracleParameter("datatype", intDataType));
-                    mysqlAdpt.TableMappings.Add("Table", "tblICustomerDiseases ");
-                    mysqlAdpt.SelectCommand = cmd;
+                    oracleAdpt.TableMappings.Add("Table", "tblICustomerDiseases ");
+                    oracleAdpt.SelectCommand = cmd;
                     myTable.Clear();
-                    mysqlAdpt.Fill(myTable);
+                    oracleAdpt.Fill(myTable);
                     cmd.Parameters.Clear();
                     }
                 }
@@ -678,33 +678,33 @@ namespace FinancialLibrary.InsuranceCompanies
                 }
             finally
                 {
-                cls.DisconnectDB(ref mysqlCon);
+                cls.DisconnectDB(ref oracleCon);
                 }
             return myTable;
             }
 
         public DataTable GetCustomer(int intDataType)
             {
-            OracleDataAdapter mysqlAdpt = new OracleDataAdapter();
-            OracleConnection mysqlCon;
+            OracleDataAdapter oracleAdpt = new OracleDataAdapter();
+            OracleConnection oracleCon;
             DataTable myTable = new DataTable();
             ConnectionOracle cls = new ConnectionOracle();
-            mysqlCon = new OracleConnection();
+            oracleCon = new OracleConnection();
             try
                 {
-                if (cls.ConnectToDB(ref mysqlCon))
+                if (cls.ConnectToDB(ref oracleCon))
                     {
-                    OracleCommand cmd = new OracleCommand("HC_Get_CUSTOMERS", mysqlCon);
+                    OracleCommand cmd = new OracleCommand("HC_Get_CUSTOMERS", oracleCon);
                     cmd.CommandType = CommandType.StoredProcedure;
                     OracleParameter parout = new OracleParameter("refcur_CUSTOMERS", OracleDbType.RefCursor, System.DBNull.Value, ParameterDirection.Output);
                     cmd.Parameters.Add(parout);
                     cmd.Parameters.Add(new OracleParameter("prmlang", cLanguage));
                     cmd.Parameters.Add(new OracleParameter("prmWHERE", sWhereStatment));
                     cmd.Parameters.Add(new OracleParameter("datatype", intDataType));
-                    mysqlAdpt.TableMappings.Add("Table", "tblCustomer");
-                    mysqlAdpt.SelectCommand = cmd;
+                    oracleAdpt.TableMappings.Add("Table", "tblCustomer");
+                    oracleAdpt.SelectCommand = cmd;
                     myTable.Clear();
-                    mysqlAdpt.Fill(myTable);
+                    oracleAdpt.Fill(myTable);
                     cmd.Parameters.Clear();
                     }
                 }
@@ -718,7 +718,7 @@ namespace FinancialLibrary.InsuranceCompanies
                 }
             finally
                 {
-                cls.DisconnectDB(ref mysqlCon);
+                cls.DisconnectDB(ref oracleCon);
                 }
             return myTable;
             }
@@ -726,13 +726,13 @@ namespace FinancialLibrary.InsuranceCompanies
         public bool DeleteCustomer()
             {
             ConnectionOracle cls = new ConnectionOracle();
-            OracleConnection mysqlCon;
-            mysqlCon = new OracleConnection();
+            OracleConnection oracleCon;
+            oracleCon = new OracleConnection();
             try
                 {
-                if (cls.ConnectToDB(ref mysqlCon))
+                if (cls.ConnectToDB(ref oracleCon))
                     {
-                    OracleCommand cmd = new OracleCommand("HC_Delete_CUSTOMERS", mysqlCon);
+                    OracleCommand cmd = new OracleCommand("HC_Delete_CUSTOMERS", oracleCon);
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.Add(new OracleParameter("Pc_CUSTOMER_NO", iCustomerNumber));
                     cmd.Parameters.Add(new OracleParameter("Pc_User_Grp", sUserGroup));
@@ -748,33 +748,33 @@ namespace FinancialLibrary.InsuranceCompanies
                 }
             finally
                 {
-                cls.DisconnectDB(ref mysqlCon);
+                cls.DisconnectDB(ref oracleCon);
                 }
             return false;
             }
 
         public DataTable GetCustomerOperations(int intDataType)
             {
-            OracleDataAdapter mysqlAdpt = new OracleDataAdapter();
-            OracleConnection mysqlCon;
+            OracleDataAdapter oracleAdpt = new OracleDataAdapter();
+            OracleConnection oracleCon;
             DataTable myTable = new DataTable();
             ConnectionOracle cls = new ConnectionOracle();
-            mysqlCon = new OracleConnection();
+            oracleCon = new OracleConnection();
             try
                 {
-                if (cls.ConnectToDB(ref mysqlCon))
+                if (cls.ConnectToDB(ref oracleCon))
                     {
-                    OracleCommand cmd = new OracleCommand("HC_Get_CUST_operations", mysqlCon);
+                    OracleCommand cmd = new OracleCommand("HC_Get_CUST_operations", oracleCon);
                     cmd.CommandType = CommandType.StoredProcedure;
                     OracleParameter parout = new OracleParameter("refcur_CUST_operations", OracleDbType.RefCursor, System.DBNull.Value, ParameterDirection.Output);
                     cmd.Parameters.Add(parout);
                     cmd.Parameters.Add(new OracleParameter("prmlang", cLanguage));
                     cmd.Parameters.Add(new OracleParameter("prmWHERE", sWhereStatment));
                     cmd.Parameters.Add(new OracleParameter("datatype", intDataType));
-                    mysqlAdpt.TableMappings.Add("Table", "tblICustomerOperations ");
-                    mysqlAdpt.SelectCommand = cmd;
+                    oracleAdpt.TableMappings.Add("Table", "tblICustomerOperations ");
+                    oracleAdpt.SelectCommand = cmd;
                     myTable.Clear();
-                    mysqlAdpt.Fill(myTable);
+                    oracleAdpt.Fill(myTable);
                     cmd.Parameters.Clear();
                     }
                 }
@@ -788,7 +788,7 @@ namespace FinancialLibrary.InsuranceCompanies
                 }
             finally
                 {
-                cls.DisconnectDB(ref mysqlCon);
+                cls.DisconnectDB(ref oracleCon);
                 }
             return myTable;
             }
