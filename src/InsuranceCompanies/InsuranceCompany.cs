@@ -479,11 +479,11 @@ namespace FinancialLibrary.InsuranceCompanies
         public int InsertInsuranceCompany()
         {
             OracleConnection DBConn;
-            FinancialLibrary.General.ConnectionOracle ConSysICReource = new FinancialLibrary.General.ConnectionOracle();
+            FinancialLibrary.General.ConnectionOracle conOracle = new FinancialLibrary.General.ConnectionOracle();
             DBConn = new OracleConnection();
             try
             {
-                if (ConSysICReource.ConnectToDB(ref DBConn) == true)
+                if (conOracle.ConnectToDB(ref DBConn) == true)
                 {
                     OracleCommand cmd = new OracleCommand("hc_insert_New_Ins_Company", DBConn);
                     cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -550,7 +550,7 @@ namespace FinancialLibrary.InsuranceCompanies
             }
             finally
             {
-                ConSysICReource.DisconnectDB(ref DBConn);
+                conOracle.DisconnectDB(ref DBConn);
             }
             // If ConnectToDB returns false, nothing is executed and the code is set to -1.
             return iInsuranceCompanyCode;
@@ -563,11 +563,11 @@ namespace FinancialLibrary.InsuranceCompanies
         public bool UpdateInsuranceCompany(int DataType)
         {
             OracleConnection DBConn;
-            FinancialLibrary.General.ConnectionOracle ConREResource = new FinancialLibrary.General.ConnectionOracle();
+            FinancialLibrary.General.ConnectionOracle conOracle = new FinancialLibrary.General.ConnectionOracle();
             DBConn = new OracleConnection();
             try
             {
-                if (ConREResource.ConnectToDB(ref DBConn) == true)
+                if (conOracle.ConnectToDB(ref DBConn) == true)
                 {
                     OracleCommand cmd = new OracleCommand("hc_Update_Ins_comp_Info", DBConn);
                     cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -625,7 +625,7 @@ namespace FinancialLibrary.InsuranceCompanies
             }
             finally
             {
-                ConREResource.DisconnectDB(ref DBConn);
+                conOracle.DisconnectDB(ref DBConn);
             }
             return false;
         }
@@ -641,11 +641,11 @@ namespace FinancialLibrary.InsuranceCompanies
             OracleConnection DBConn;
             DataTable dt = new DataTable();
 
-            FinancialLibrary.General.ConnectionOracle ConREResource = new FinancialLibrary.General.ConnectionOracle();
+            FinancialLibrary.General.ConnectionOracle conOracle = new FinancialLibrary.General.ConnectionOracle();
             DBConn = new OracleConnection();
             try
             {
-                if (ConREResource.ConnectToDB(ref DBConn) == true)
+                if (conOracle.ConnectToDB(ref DBConn) == true)
                 {
                     OracleCommand cmd = new OracleCommand("HC_Get_INSURANCE_COMPS", DBConn);
                     cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -686,7 +686,7 @@ namespace FinancialLibrary.InsuranceCompanies
             {
                 // The connection is closed in finally, so it is released whether Fill succeeds or
                 // throws.
-                ConREResource.DisconnectDB(ref DBConn);
+                conOracle.DisconnectDB(ref DBConn);
             }
             return dt;
         }
@@ -698,11 +698,11 @@ namespace FinancialLibrary.InsuranceCompanies
         public bool DeleteInsuranceCompany() 
         {
             OracleConnection DBConn;
-            FinancialLibrary.General.ConnectionOracle ConREResource = new FinancialLibrary.General.ConnectionOracle();
+            FinancialLibrary.General.ConnectionOracle conOracle = new FinancialLibrary.General.ConnectionOracle();
             DBConn = new OracleConnection();
             try
             {
-                if (ConREResource.ConnectToDB(ref DBConn) == true)
+                if (conOracle.ConnectToDB(ref DBConn) == true)
                 {
                     OracleCommand cmd = new OracleCommand("HC_DELETE_INSURANCE_COMPS", DBConn);
                     cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -723,7 +723,7 @@ namespace FinancialLibrary.InsuranceCompanies
             }
             finally
             {
-                ConREResource.DisconnectDB(ref DBConn);
+                conOracle.DisconnectDB(ref DBConn);
             }
             return false;
         }
