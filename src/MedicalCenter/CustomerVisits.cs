@@ -1522,14 +1522,14 @@ namespace FinancialLibrary.MedicalCenter
                 if (objConnection.ConnectToDB(ref dbConAccess))
                 {
                    
-                    OracleCommand dbCommad = new OracleCommand("HC_update_CHV_MEDICINES", dbConAccess);
-                    dbCommad.CommandType = CommandType.StoredProcedure;
-                    dbCommad.Parameters.Add(new OracleParameter("pc_MEDI_SEQ_NO", iMediciensVisitCode));
-                    dbCommad.Parameters.Add(new OracleParameter("pc_total_cost", dMedicinesTotalCost));
-                    dbCommad.Parameters.Add(new OracleParameter("pc_cost_ins_paid", dMedicinesInsurancePaidCost));
-                    dbCommad.Parameters.Add(new OracleParameter("pc_cost_cust_paid", dMedicinesCustomerPaidCost));
-                    dbCommad.Parameters.Add(new OracleParameter("pc_pharmace_code", iMedicalCenterCode));
-                    dbCommad.ExecuteNonQuery();
+                    OracleCommand dbCommand = new OracleCommand("HC_update_CHV_MEDICINES", dbConAccess);
+                    dbCommand.CommandType = CommandType.StoredProcedure;
+                    dbCommand.Parameters.Add(new OracleParameter("pc_MEDI_SEQ_NO", iMediciensVisitCode));
+                    dbCommand.Parameters.Add(new OracleParameter("pc_total_cost", dMedicinesTotalCost));
+                    dbCommand.Parameters.Add(new OracleParameter("pc_cost_ins_paid", dMedicinesInsurancePaidCost));
+                    dbCommand.Parameters.Add(new OracleParameter("pc_cost_cust_paid", dMedicinesCustomerPaidCost));
+                    dbCommand.Parameters.Add(new OracleParameter("pc_pharmace_code", iMedicalCenterCode));
+                    dbCommand.ExecuteNonQuery();
                     return true;
                 }
 
@@ -1728,29 +1728,29 @@ namespace FinancialLibrary.MedicalCenter
             {
                 if (objConnection.ConnectToDB(ref dbConAccess))
                 {
-                    OracleCommand dbCommad = new OracleCommand("HC_update_CHV_DOC_DIAGNOSIES", dbConAccess);
-                    dbCommad.CommandType = CommandType.StoredProcedure;
-                    dbCommad.Parameters.Add(new OracleParameter("pc_DOCTOR_CODE", iDoctorCode));
-                    dbCommad.Parameters.Add(new OracleParameter("pc_RESULTS", sDoctorDiagnosiesResult));
-                    dbCommad.Parameters.Add(new OracleParameter("pc_REMARKS", sDoctorDiagnosiesRemark));
-                    dbCommad.Parameters.Add(new OracleParameter("pc_STATUS", sDoctorDiagnosiesStatus));
-                    dbCommad.Parameters.Add(new OracleParameter("pc_TOTAL_COST", dDoctorDiagnosiesTotalCost));
-                    dbCommad.Parameters.Add(new OracleParameter("pc_COST_INS_PAID", dDoctorDiagnosiesInsurancePaidCost));
-                    dbCommad.Parameters.Add(new OracleParameter("pc_COST_CUST_PAID", dDoctorDiagnosiesCutomerPaidCost));
-                    dbCommad.Parameters.Add(new OracleParameter("Pc_User_Grp", sUserGroup));
-                    dbCommad.Parameters.Add(new OracleParameter("Pc_User", sUserName));
-                    dbCommad.Parameters.Add(new OracleParameter("pc_TERM_ID", sTermId));
-                    dbCommad.Parameters.Add(new OracleParameter("pc_DIAG_SEQ_NO", iDoctorDiagnosiesCode));
-                    dbCommad.Parameters.Add(new OracleParameter("pc_FORM_VISIT_CODE", sFormNo));
+                    OracleCommand dbCommand = new OracleCommand("HC_update_CHV_DOC_DIAGNOSIES", dbConAccess);
+                    dbCommand.CommandType = CommandType.StoredProcedure;
+                    dbCommand.Parameters.Add(new OracleParameter("pc_DOCTOR_CODE", iDoctorCode));
+                    dbCommand.Parameters.Add(new OracleParameter("pc_RESULTS", sDoctorDiagnosiesResult));
+                    dbCommand.Parameters.Add(new OracleParameter("pc_REMARKS", sDoctorDiagnosiesRemark));
+                    dbCommand.Parameters.Add(new OracleParameter("pc_STATUS", sDoctorDiagnosiesStatus));
+                    dbCommand.Parameters.Add(new OracleParameter("pc_TOTAL_COST", dDoctorDiagnosiesTotalCost));
+                    dbCommand.Parameters.Add(new OracleParameter("pc_COST_INS_PAID", dDoctorDiagnosiesInsurancePaidCost));
+                    dbCommand.Parameters.Add(new OracleParameter("pc_COST_CUST_PAID", dDoctorDiagnosiesCutomerPaidCost));
+                    dbCommand.Parameters.Add(new OracleParameter("Pc_User_Grp", sUserGroup));
+                    dbCommand.Parameters.Add(new OracleParameter("Pc_User", sUserName));
+                    dbCommand.Parameters.Add(new OracleParameter("pc_TERM_ID", sTermId));
+                    dbCommand.Parameters.Add(new OracleParameter("pc_DIAG_SEQ_NO", iDoctorDiagnosiesCode));
+                    dbCommand.Parameters.Add(new OracleParameter("pc_FORM_VISIT_CODE", sFormNo));
 
 
 
                     OracleParameter dbParam_insert_Diseases = new OracleParameter("Pc_Update_Diseases", OracleDbType.Varchar2, ParameterDirection.Input);
                     dbParam_insert_Diseases.Size = 8000;
                     dbParam_insert_Diseases.Value = sUpdateDiseasesStatment;
-                    dbCommad.Parameters.Add(dbParam_insert_Diseases);
+                    dbCommand.Parameters.Add(dbParam_insert_Diseases);
 
-                    dbCommad.ExecuteNonQuery();
+                    dbCommand.ExecuteNonQuery();
                     return true;
                 }
 
